@@ -1,0 +1,121 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Drag handler for the dirty sock 1: the item at the dirty spot is hidden and a cursor copy is
+/// shown while dragging.
+/// </summary>
+public class Drag_nosok1D : MonoBehaviour {
+
+	public float Speed_Move_Photo_Back;
+	private bool status_Move_Back;
+	[SerializeField]
+	public GameObject nosok1DirtyLoc;  // вещь на грязном ввиде
+	[SerializeField]
+    public GameObject nosok1DirtyCursor;
+
+	private Vector3 newVec;
+	private Transform transDefault;	
+	private float pos_X;
+	private float pos_Y;
+	private float pos_Z;
+	private float rot_X;
+	private float rot_Y;
+	private float rot_Z;
+
+    public bool statusMove = true;
+	// Use this for initialization
+
+	void Start () 
+	{
+		// Дефолтное позиционирование
+		pos_X = transform.position.x;
+		pos_Y = transform.position.y;
+		pos_Z = transform.position.z;
+		
+		rot_X = transform.rotation.eulerAngles.x;
+		rot_Y = transform.rotation.eulerAngles.y;
+		rot_Z = transform.rotation.eulerAngles.z;
+		// Дефолтное позиционирование
+	}
+
+	
+	void Update () 
+	{
+		if (status_Move_Back) 
+		{
+			Move_Photo_Back();
+		}
+	}
+
+	void OnMouseDown()
+	{
+        if (statusMove) {
+
+			// Only the renderer is turned off, so the dirty-spot object stays active with its
+			// collider.
+			nosok1DirtyLoc.GetComponent<SpriteRenderer>().enabled = false;
+
+			nosok1DirtyCursor.SetActive(true);
+
+			transform.rotation = Quaternion.identity;
+			gameObject.GetComponent<SpriteRenderer> ().sortingLayerName = "kraken";
+			gameObject.GetComponent<SpriteRenderer>().sortingOrder = 3;
+
+			StartCoroutine (Start_Point (true));
+		}
+	}
+
+	void OnMouseUp()
+	{
+		// The hint blink stops on release even when dragging is disabled.
+		Mercanie_halo_2.Instance.Stop_Merc();
+        if (statusMove) {
+			status_Move_Back = true;
+			
+		}
+	}
+
+	void OnMouseDrag()
+	{
+		// Called on every drag event, so the blink is restarted each frame the pointer moves.
+		Mercanie_halo_2.Instance.Start_Merc();
+        if (statusMove) {
+			Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			newVec = Vector3.Lerp(transform.position, new Vector3(mousePos.x, mousePos.y, 0), 0.1f);
+			transform.position = newVec;  
+		}
+	}
+
+	IEnumerator Start_Point(bool stat)
+	{
+		yield return new WaitForSeconds(0.5f);		
+	}
+
+	/// <summary>
+	/// Перемещение приложения на место
+	/// </summary>
+	void Move_Photo_Back () 
+	{
+		// Step is per frame; a Speed_Move_Photo_Back of 0 never brings the item home.
+		transform.position = Vector3.MoveTowards(transform.position, new Vector3(pos_X,pos_Y,pos_Z),Speed_Move_Photo_Back) ;
+		if (transform.position == new Vector3(pos_X,pos_Y,pos_Z)) 
+		{
+			nosok1DirtyLoc.GetComponent<SpriteRenderer>().enabled = true; 
+			
+			nosok1DirtyCursor.SetActive(false);
+			
+			Debug.Log("Вернулся на место");
+			status_Move_Back = false;
+			// Adds the saved angles on top of the identity set at pick-up, restoring the start
+			// rotation.
+			transform.Rotate(rot_X,rot_Y,rot_Z);
+			gameObject.GetComponent<SpriteRenderer> ().sortingLayerName = "Default";
+			// Back on the Default layer at order -22, so it draws behind the room again.
+			GetComponent<SpriteRenderer> ().sortingOrder = -22;
+		}
+	}	
+
+
+
+}
