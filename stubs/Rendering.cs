@@ -1,0 +1,66 @@
+// Stand-in for Unity's rendering (not rebuilt here): renderers and animators only record their
+// state (nothing is drawn, no clip plays); the orthographic camera maps screen pixels to world units.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Sprite : Object { }
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+    }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+    }
+
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, int> integers = new Dictionary<string, int>();
+        readonly HashSet<string> triggers = new HashSet<string>();
+        public string playing { get; private set; }
+
+        public void SetInteger(string name, int value) => integers[name] = value;
+        public int GetInteger(string name) => integers.TryGetValue(name, out var v) ? v : 0;
+        public void SetTrigger(string name) => triggers.Add(name);
+        public bool GetBool(string name) => triggers.Contains(name);
+        public void Play(string stateName) => playing = stateName;
+    }
+
+    public class Camera : Behaviour
+    {
+        public float orthographicSize = 5;
+
+        public static Camera main =>
+            Engine.Objects.Where(o => o.tag == "MainCamera" && o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+
+        float UnitsPerPixel => 2 * orthographicSize / Screen.height;
+
+        public Vector3 ScreenToWorldPoint(Vector3 p)
+        {
+            var c = transform.position;
+            return new Vector3(c.x + (p.x - Screen.width / 2f) * UnitsPerPixel, c.y + (p.y - Screen.height / 2f) * UnitsPerPixel, c.z + p.z);
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 w)
+        {
+            var c = transform.position;
+            return new Vector3((w.x - c.x) / UnitsPerPixel + Screen.width / 2f, (w.y - c.y) / UnitsPerPixel + Screen.height / 2f, w.z - c.z);
+        }
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
+    public static class Screen
+    {
+        public static int width => 1280;
+        public static int height => 720;
+        public static int sleepTimeout { get; set; }
+    }
+}
