@@ -17,16 +17,17 @@ public class Click_Buy_button_Ship : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Turns on the press animation and forwards the purchase to the PurchaseButton_Locations
-    /// component on Buy_Locations.
+    /// Turns on the press animation, which clic_off turns off again, and forwards the purchase to
+    /// the PurchaseButton_Locations component on Buy_Locations.
     /// </summary>
     void OnMouseDown () {
         gameObject.GetComponent<Animator>().enabled =true;
+        StartCoroutine(clic_off());
         Buy_Locations.GetComponent<PurchaseButton_Locations>().Action();
     }
 
     /// <summary>
-    /// Would switch the press animation back off after 0.2 seconds if started as a coroutine.
+    /// Switches the press animation back off after 0.2 seconds.
     /// </summary>
     System.Collections.IEnumerator clic_off() {
 
