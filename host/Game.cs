@@ -18,6 +18,7 @@ public static class Game
         Application.persistentDataPath = dataPath;
         Engine.RegisterScene("OBTAVEL", Build.Scene(Scenes.Splash));
         Engine.RegisterScene("StartScreen", Build.Scene(Scenes.StartScreen));
+        Engine.RegisterScene("LyalyaRoom", Build.Scene(Scenes.LyalyaRoom));
         Engine.LoadNow("OBTAVEL");
         Frames(1);
     }

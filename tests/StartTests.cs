@@ -38,6 +38,6 @@ public class StartTests : GameTest
         Assert.Equal("StartScreen", Scene);
         Play("click \"alrolioWindow1_1 (2)\"");
         Assert.Equal(1, Count("[sound] choose_room"));
-        Assert.Contains("[scene] LyalyaRoom is not in the build", Log);
+        Assert.Equal("LyalyaRoom", Scene);
     }
 }
