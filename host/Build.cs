@@ -1,5 +1,6 @@
 // Helpers the scene builders share: objects at a position, UI buttons, and the filling of a
-// script's unset object fields from the scene's object of the same name, as the editor would.
+// script's unset object fields from the scene's object of the same name, as the editor would
+// (a field with no such object stays unset).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -50,7 +51,7 @@ static class Build
         return go.GetComponent<Button>();
     }
 
-    public static T Box<T>(GameObject go, float width = 1, float height = 1, bool trigger = false) where T : Collider2D
+    public static T Collider<T>(GameObject go, float width = 1, float height = 1, bool trigger = false) where T : Collider2D
     {
         var c = go.AddComponent<T>();
         c.isTrigger = trigger;
@@ -70,9 +71,8 @@ static class Build
                 bool serialized = field.IsPublic || field.GetCustomAttribute<SerializeField>() != null;
                 bool objectField = field.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(field.FieldType);
                 if (!serialized || !objectField || field.GetValue(script) as UnityEngine.Object) continue;
-                var go = made.FirstOrDefault(o => o.name == field.Name) ?? GameObject.Find(field.Name)
-                         ?? Obj(field.Name, 0, 0, null, field.FieldType == typeof(GameObject) ? Type.EmptyTypes : new[] { field.FieldType });
-                field.SetValue(script, field.FieldType == typeof(GameObject) ? go : go.GetComponent(field.FieldType));
+                var go = made.FirstOrDefault(o => o.name == field.Name) ?? GameObject.Find(field.Name);
+                if (go != null) field.SetValue(script, field.FieldType == typeof(GameObject) ? go : go.GetComponent(field.FieldType));
             }
     }
 }

@@ -12,10 +12,7 @@ namespace UnityEngine
         public bool enabled = true;
     }
 
-    public class SpriteRenderer : Renderer
-    {
-        public Sprite sprite;
-    }
+    public class SpriteRenderer : Renderer { }
 
     public class Animator : Behaviour
     {

@@ -16,22 +16,22 @@ static partial class Scenes
 
         var soska = Build.Obj("soska", -5, -3);
         soska.transform.localScale = new Vector3(0.7f, 0.7f, 1);
-        Build.Box<CircleCollider2D>(soska);
+        Build.Collider<CircleCollider2D>(soska);
         soska.AddComponent<Rigidbody2D>();
         soska.AddComponent<Soska>();
         room.soska1 = soska;
 
         var head = Build.Obj("head", 0, 1.5f);
-        Build.Box<CircleCollider2D>(head, 1.2f, trigger: true);
+        Build.Collider<CircleCollider2D>(head, 1.2f, trigger: true);
         head.AddComponent<LyalaHead>();
         var blanket = Build.Obj("odeyalko", 0, -2.5f);
-        Build.Box<CircleCollider2D>(blanket, 2, trigger: true);
+        Build.Collider<CircleCollider2D>(blanket, 2, trigger: true);
         blanket.AddComponent<Odeyalko_isTrigger>();
 
         foreach (var (name, y) in new[] { ("radio", 2.5f), ("Karusel", -1f) })
         {
             var toy = Build.Obj(name, 5, y);
-            Build.Box<BoxCollider2D>(toy);
+            Build.Collider<BoxCollider2D>(toy);
             toy.AddComponent<Animator>().enabled = false;
         }
 

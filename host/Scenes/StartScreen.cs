@@ -27,7 +27,7 @@ static partial class Scenes
         Build.Obj<Animator>("star_down");
         Build.Obj("Tuman_Particle").SetActive(false);
         var btn = Build.Obj("btn", 0, -4);
-        Build.Box<BoxCollider2D>(btn, 4, 1.5f);
+        Build.Collider<BoxCollider2D>(btn, 4, 1.5f);
         controller.btn = btn;
 
         // The windows in a row, each with its dark cover and its fire; lit one by one at start.
@@ -40,8 +40,8 @@ static partial class Scenes
         {
             var window = windowObjects[i] = Build.Obj(windows[i], -7.2f + 1.6f * i, 1);
             bool round = windows[i] == "shipWin2_1" || windows[i] == "shipWin3_1";
-            if (round) Build.Box<CircleCollider2D>(window).enabled = false;
-            else Build.Box<BoxCollider2D>(window).enabled = false;
+            if (round) Build.Collider<CircleCollider2D>(window).enabled = false;
+            else Build.Collider<BoxCollider2D>(window).enabled = false;
             string cover = windows[i].StartsWith("alrolioWindow1_1") ? "alrolioWindow1_2" : windows[i].Replace("_1", "_2");
             Build.Obj<SpriteRenderer>(cover, window.transform.position.x, 1, window.transform);
             Build.Set(controller, fields[i], window);
@@ -88,7 +88,7 @@ static partial class Scenes
         locations.flag_wite = new Sprite { name = "flag_wite" };
         for (int i = 7; i < 10; i++) Build.Set(locations, fields[i], windowObjects[i]);
         var sign = Build.Obj("BuyShip", 6, -3);
-        Build.Box<BoxCollider2D>(sign);
+        Build.Collider<BoxCollider2D>(sign);
         sign.AddComponent<Animator>().enabled = false;
         sign.AddComponent<Click_Buy_button_Ship>();
         Build.Set(sign.GetComponent<Click_Buy_button_Ship>(), "Buy_Locations", locations.gameObject);

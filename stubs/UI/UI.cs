@@ -27,7 +27,7 @@ namespace UnityEngine.UI
 {
     public class Image : Behaviour
     {
-        public Color color = Color.white;
+        public Color color = new Color(1, 1, 1, 1);
     }
 
     public class GraphicRaycaster : Behaviour { }
