@@ -19,6 +19,8 @@ public static class Game
         Engine.RegisterScene("OBTAVEL", Build.Scene(Scenes.Splash));
         Engine.RegisterScene("StartScreen", Build.Scene(Scenes.StartScreen));
         Engine.RegisterScene("LyalyaRoom", Build.Scene(Scenes.LyalyaRoom));
+        Engine.RegisterScene("AlrolioRoom", Build.Scene(Scenes.AlrolioRoom));
+        Engine.RegisterScene("AlrolioAlbom", Build.Scene(Scenes.AlrolioAlbom));
         Engine.LoadNow("OBTAVEL");
         Frames(1);
     }

@@ -1,4 +1,3 @@
-using Assets.All_Scripts.common_spo.LittleMan_spo;
 using System.Collections;
 using UnityEngine;
 

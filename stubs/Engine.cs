@@ -218,6 +218,7 @@ namespace UnityEngine
                 if (co.done) coroutines.Remove(co);
             }
             DG.Tweening.DOTween.Tick(FrameTime);
+            foreach (var animator in Objects.SelectMany(o => o.GetComponents<Animator>()).ToList()) animator.Apply();
             TriggerMessages();
             Input.EndFrame();
             frame++;

@@ -26,6 +26,33 @@ namespace UnityEngine
             t = t < 0 ? 0 : t > 1 ? 1 : t;
             return a + (b - a) * t;
         }
+
+        public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
+        {
+            var d = target - current;
+            float length = (float)System.Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
+            return length <= maxDistanceDelta || length == 0 ? target : current + d * (maxDistanceDelta / length);
+        }
+
+        // Unity's equality is approximate: closer than 1e-5.
+        public static bool operator ==(Vector3 a, Vector3 b) { var d = a - b; return d.x * d.x + d.y * d.y + d.z * d.z < 1e-10f; }
+        public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
+        public override bool Equals(object other) => other is Vector3 v && this == v;
+        public override int GetHashCode() => (x, y, z).GetHashCode();
+    }
+
+    /// <summary>A rotation kept as its Euler angles; nothing is turned by it.</summary>
+    public struct Quaternion
+    {
+        public Vector3 eulerAngles;
+        public static Quaternion identity => new Quaternion();
+        public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(x, y, z) };
+    }
+
+    public static class Random
+    {
+        static readonly System.Random random = new System.Random();
+        public static int Range(int min, int max) => random.Next(min, max);
     }
 
     public struct Color

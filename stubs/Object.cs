@@ -103,6 +103,10 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
+        public Quaternion rotation;
+
+        public void Rotate(float x, float y, float z) =>
+            rotation = Quaternion.Euler(rotation.eulerAngles.x + x, rotation.eulerAngles.y + y, rotation.eulerAngles.z + z);
 
         public Transform parent { get => parentTransform; set => SetParent(value); }
 
@@ -115,7 +119,7 @@ namespace UnityEngine
 
         public Transform root => parentTransform == null ? this : parentTransform.root;
 
-        // Rotation is not modelled: world = parent world + parent scale * local.
+        // Rotation is recorded, not applied: world = parent world + parent scale * local.
         public Vector3 lossyScale => parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
 
         public Vector3 position

@@ -1,5 +1,6 @@
 // Stand-in for Unity's rendering (not rebuilt here): renderers and animators only record their
-// state (nothing is drawn, no clip plays); the orthographic camera maps screen pixels to world units.
+// state (nothing is drawn; a clip is only the positions it holds objects at); the orthographic
+// camera maps screen pixels to world units.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -12,7 +13,13 @@ namespace UnityEngine
         public bool enabled = true;
     }
 
-    public class SpriteRenderer : Renderer { }
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+        public string sortingLayerName = "Default";
+        public int sortingOrder;
+        public bool isVisible => enabled && gameObject.activeInHierarchy;
+    }
 
     public class Animator : Behaviour
     {
@@ -25,6 +32,15 @@ namespace UnityEngine
         public void SetTrigger(string name) => triggers.Add(name);
         public bool GetBool(string name) => triggers.Contains(name);
         public void Play(string stateName) => playing = stateName;
+
+        /// <summary>The host's stand-in for a clip: the local positions it holds objects at while enabled.</summary>
+        public readonly Dictionary<Transform, Vector3> clipPositions = new Dictionary<Transform, Vector3>();
+
+        internal void Apply()
+        {
+            if (enabled && gameObject.activeInHierarchy)
+                foreach (var pose in clipPositions) pose.Key.localPosition = pose.Value;
+        }
     }
 
     public class Camera : Behaviour
