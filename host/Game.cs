@@ -21,6 +21,7 @@ public static class Game
         Engine.RegisterScene("LyalyaRoom", Build.Scene(Scenes.LyalyaRoom));
         Engine.RegisterScene("AlrolioRoom", Build.Scene(Scenes.AlrolioRoom));
         Engine.RegisterScene("AlrolioAlbom", Build.Scene(Scenes.AlrolioAlbom));
+        Engine.RegisterScene("DgimRoom", Build.Scene(Scenes.DgimRoom));
         Engine.LoadNow("OBTAVEL");
         Frames(1);
     }

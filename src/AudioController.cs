@@ -45,6 +45,15 @@ public static class AudioController
     }
 
     /// <summary>
+    /// Plays the named sounds together.
+    /// </summary>
+    public static void PlaySound(string[] names)
+    {
+        foreach (string name in names)
+            PlaySound(name);
+    }
+
+    /// <summary>
     /// true keeps the named sound, just started with PlaySound, looping; false stops it.
     /// </summary>
     public static void Get_residue_track(string name, bool loop)

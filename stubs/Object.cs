@@ -50,6 +50,8 @@ namespace UnityEngine
         }
 
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        /// <summary>The old name: whether the object is active in the scene.</summary>
+        public bool active => activeInHierarchy;
 
         public void SetActive(bool value)
         {
