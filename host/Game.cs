@@ -22,6 +22,8 @@ public static class Game
         Engine.RegisterScene("AlrolioRoom", Build.Scene(Scenes.AlrolioRoom));
         Engine.RegisterScene("AlrolioAlbom", Build.Scene(Scenes.AlrolioAlbom));
         Engine.RegisterScene("DgimRoom", Build.Scene(Scenes.DgimRoom));
+        Engine.RegisterScene("papaLeoRoom", Build.Scene(Scenes.papaLeoRoom));
+        Engine.RegisterScene("papaLeoMiniGame", Build.Scene(Scenes.papaLeoMiniGame));
         Engine.LoadNow("OBTAVEL");
         Frames(1);
     }

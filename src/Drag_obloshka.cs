@@ -6,7 +6,8 @@ using DG.Tweening;
 using Assets.All_Scripts.alrolio_spo;
 
 /// <summary>
-/// Draggable book cover. Only dropping it on the book matters here.
+/// Draggable book cover: dropped on the book it finishes the room, released elsewhere it glides
+/// back to its place.
 /// </summary>
 public class Drag_obloshka : MonoBehaviour {
 
@@ -31,6 +32,8 @@ public class Drag_obloshka : MonoBehaviour {
 
     void Update()
     {
+        if (status_Move_Back)
+            Move_Photo_Back();
         if (status_scale_halo)
         {
             Start_Scale_GameObject();

@@ -46,7 +46,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var go in objects.ToList()) DestroyNow(go);
-            objects.Clear(); coroutines.Clear(); invokes.Clear();
+            objects.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear();
             builders.Clear(); buildList.Clear(); touching.Clear(); Errors.Clear();
             pressed = null; pendingScene = null; loading = false; QuitRequested = false; ActiveScene = "";
             frame = 0;
@@ -138,6 +138,9 @@ namespace UnityEngine
             invokes.RemoveAll(i => i.owner.destroyed || !i.owner.gameObject.activeInHierarchy);
         }
 
+        static readonly List<GameObject> doomed = new List<GameObject>();
+        internal static void DestroyLater(GameObject go) { if (go) doomed.Add(go); }
+
         static void DestroyNow(GameObject go)
         {
             if (go.destroyed) return;
@@ -220,6 +223,8 @@ namespace UnityEngine
             DG.Tweening.DOTween.Tick(FrameTime);
             foreach (var animator in Objects.SelectMany(o => o.GetComponents<Animator>()).ToList()) animator.Apply();
             TriggerMessages();
+            foreach (var go in doomed.ToList()) DestroyNow(go);
+            doomed.Clear();
             Input.EndFrame();
             frame++;
             if (pendingScene != null) LoadNow(pendingScene);

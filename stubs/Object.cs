@@ -23,6 +23,10 @@ namespace UnityEngine
         public override bool Equals(object other) => other is Object o ? this == o : other == null && IsNull(this);
         public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
 
+        /// <summary>Destroys a GameObject at the end of the frame; null is ignored.</summary>
+        public static void Destroy(Object obj) => Engine.DestroyLater(obj as GameObject);
+        public static void DestroyObject(Object obj) => Destroy(obj);
+
         public static void DontDestroyOnLoad(Object target)
         {
             var go = target as GameObject ?? (target as Component)?.gameObject;
@@ -52,6 +56,7 @@ namespace UnityEngine
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         /// <summary>The old name: whether the object is active in the scene.</summary>
         public bool active => activeInHierarchy;
+        public GameObject gameObject => this;
 
         public void SetActive(bool value)
         {
@@ -106,6 +111,8 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
         public Quaternion rotation;
+
+        public void Translate(Vector3 translation) => localPosition = localPosition + translation;
 
         public void Rotate(float x, float y, float z) =>
             rotation = Quaternion.Euler(rotation.eulerAngles.x + x, rotation.eulerAngles.y + y, rotation.eulerAngles.z + z);

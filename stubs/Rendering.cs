@@ -8,14 +8,33 @@ namespace UnityEngine
 {
     public class Sprite : Object { }
 
+    public class Material : Object
+    {
+        public Color color = new Color(1, 1, 1, 1);
+    }
+
     public class Renderer : Component
     {
         public bool enabled = true;
+        public Material material = new Material();
+    }
+
+    /// <summary>A line: its points and widths are recorded.</summary>
+    public class LineRenderer : Renderer
+    {
+        public bool useWorldSpace = true;
+        public Vector3[] positions = new Vector3[0];
+        public float startWidth, endWidth;
+
+        public void SetVertexCount(int count) => System.Array.Resize(ref positions, count);
+        public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
+        public void SetPosition(int index, Vector3 position) => positions[index] = position;
     }
 
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
+        public Color color = new Color(1, 1, 1, 1);
         public string sortingLayerName = "Default";
         public int sortingOrder;
         public bool isVisible => enabled && gameObject.activeInHierarchy;

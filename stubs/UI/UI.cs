@@ -25,6 +25,8 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.UI
 {
+    public class Text : Behaviour { }
+
     public class Image : Behaviour
     {
         public Color color = new Color(1, 1, 1, 1);
