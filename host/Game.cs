@@ -24,6 +24,7 @@ public static class Game
         Engine.RegisterScene("DgimRoom", Build.Scene(Scenes.DgimRoom));
         Engine.RegisterScene("papaLeoRoom", Build.Scene(Scenes.papaLeoRoom));
         Engine.RegisterScene("papaLeoMiniGame", Build.Scene(Scenes.papaLeoMiniGame));
+        Engine.RegisterScene("mamaDgosiRoom", Build.Scene(Scenes.mamaDgosiRoom));
         Engine.LoadNow("OBTAVEL");
         Frames(1);
     }

@@ -148,11 +148,12 @@ public class MamaDgosiRoom_Controller : MonoBehaviour
                 switch (hit.collider.gameObject.name)
                 {
                     case "stiralkaCaverOpen":
-                        // The door tap counts only when exactly five items are in; halo_ver must
-                        // already be set by If_inactivity or this throws.
+                        // The door tap counts only when exactly five items are in; halo_ver is set
+                        // only once If_inactivity has run.
                         if (count_Added_objects == 5)
                         {
-                            halo_ver.SetActive(false);
+                            if (halo_ver != null)
+                                halo_ver.SetActive(false);
                             merc = false;
                             Debug.Log("Попал на дверку");
                             Close_Door_InStiralka();

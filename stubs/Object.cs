@@ -27,6 +27,32 @@ namespace UnityEngine
         public static void Destroy(Object obj) => Engine.DestroyLater(obj as GameObject);
         public static void DestroyObject(Object obj) => Destroy(obj);
 
+        /// <summary>A copy of the object, its children and its components' field values, beside it.</summary>
+        public static GameObject Instantiate(GameObject original) => Clone(original, original.transform.parent);
+
+        static GameObject Clone(GameObject original, Transform parent)
+        {
+            var copy = new GameObject(original.name + "(Clone)") { tag = original.tag };
+            copy.SetActive(original.activeSelf);
+            copy.transform.SetParent(parent);
+            copy.transform.localPosition = original.transform.localPosition;
+            copy.transform.localScale = original.transform.localScale;
+            copy.transform.rotation = original.transform.rotation;
+            foreach (var c in original.components.FindAll(c => !(c is Transform) && !c.destroyed))
+            {
+                var clone = (Component)Activator.CreateInstance(c.GetType());
+                for (var t = c.GetType(); t != typeof(Component); t = t.BaseType)
+                    foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                        if (!f.IsInitOnly) f.SetValue(clone, f.GetValue(c));
+                if (clone is MonoBehaviour mb) mb.awoken = mb.started = false;
+                clone.gameObject = copy;
+                copy.components.Add(clone);
+                Engine.ComponentAdded(clone);
+            }
+            foreach (var child in original.transform.children.ToArray()) Clone(child.gameObject, copy.transform);
+            return copy;
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             var go = target as GameObject ?? (target as Component)?.gameObject;
