@@ -25,6 +25,7 @@ public static class Game
         Engine.RegisterScene("papaLeoRoom", Build.Scene(Scenes.papaLeoRoom));
         Engine.RegisterScene("papaLeoMiniGame", Build.Scene(Scenes.papaLeoMiniGame));
         Engine.RegisterScene("mamaDgosiRoom", Build.Scene(Scenes.mamaDgosiRoom));
+        Engine.RegisterScene("babushkaRoom", Build.Scene(Scenes.babushkaRoom));
         Engine.LoadNow("OBTAVEL");
         Frames(1);
     }

@@ -17,6 +17,16 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public Material material = new Material();
+        public string sortingLayerName = "Default";
+        public int sortingOrder;
+        public bool isVisible => enabled && gameObject.activeInHierarchy;
+    }
+
+    public class MeshRenderer : Renderer { }
+
+    public class TextMesh : Component
+    {
+        public string text = "";
     }
 
     /// <summary>A line: its points and widths are recorded.</summary>
@@ -35,9 +45,6 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = new Color(1, 1, 1, 1);
-        public string sortingLayerName = "Default";
-        public int sortingOrder;
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
     }
 
     public class Animator : Behaviour
