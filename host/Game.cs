@@ -26,6 +26,9 @@ public static class Game
         Engine.RegisterScene("papaLeoMiniGame", Build.Scene(Scenes.papaLeoMiniGame));
         Engine.RegisterScene("mamaDgosiRoom", Build.Scene(Scenes.mamaDgosiRoom));
         Engine.RegisterScene("babushkaRoom", Build.Scene(Scenes.babushkaRoom));
+        Engine.RegisterScene("dedushkaRoom", Build.Scene(Scenes.dedushkaRoom));
+        Engine.RegisterScene("dedushkaSkyGame", Build.Scene(Scenes.dedushkaSkyGame));
+        Engine.RegisterScene("dedushkaPaintGame", Build.Scene(Scenes.dedushkaPaintGame));
         Engine.LoadNow("OBTAVEL");
         Frames(1);
     }
@@ -90,27 +93,28 @@ public static class Game
 
     static GameObject Active(string name) => Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 
-    // The screen point over an object: its collider's centre, or else its position.
+    // The screen point over an object: its collider's centre, or else its position; none when off the screen.
     static Vector3? ScreenPoint(string name)
     {
         var go = Active(name);
         if (go == null || Camera.main == null) return null;
         var collider = go.GetComponent<Collider2D>();
         Vector3 world = collider != null ? (Vector3)collider.offset + go.transform.position : go.transform.position;
-        return Camera.main.WorldToScreenPoint(world);
+        var screen = Camera.main.WorldToScreenPoint(world);
+        return screen.x < 0 || screen.x > Screen.width || screen.y < 0 || screen.y > Screen.height ? null : screen;
     }
 
     // Presses over the object, holds on each target for the given frames, then releases.
     static bool Pointer(string name, string[] targets, int holdFrames)
     {
         var start = ScreenPoint(name);
-        if (start == null) return Fail("no active object " + name);
+        if (start == null) return Fail("no active object on the screen: " + name);
         Input.SetMouse(start.Value, true);
         Frames(1);
         foreach (var target in targets)
         {
             var point = ScreenPoint(target);
-            if (point == null) { Input.SetMouse(Input.mousePosition, false); Frames(1); return Fail("no active object " + target); }
+            if (point == null) { Input.SetMouse(Input.mousePosition, false); Frames(1); return Fail("no active object on the screen: " + target); }
             Input.SetMouse(point.Value, true);
             Frames(holdFrames);
         }

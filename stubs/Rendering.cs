@@ -19,7 +19,8 @@ namespace UnityEngine
         public Material material = new Material();
         public string sortingLayerName = "Default";
         public int sortingOrder;
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
+        /// <summary>Drawn: on, active, and its position inside the main camera's view.</summary>
+        public bool isVisible => enabled && gameObject.activeInHierarchy && Camera.main is Camera c && c.Sees(transform.position);
     }
 
     public class MeshRenderer : Renderer { }
@@ -77,6 +78,9 @@ namespace UnityEngine
             Engine.Objects.Where(o => o.tag == "MainCamera" && o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
 
         float UnitsPerPixel => 2 * orthographicSize / Screen.height;
+
+        internal bool Sees(Vector3 p) =>
+            System.Math.Abs(p.x - transform.position.x) <= orthographicSize * Screen.width / Screen.height && System.Math.Abs(p.y - transform.position.y) <= orthographicSize;
 
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
