@@ -29,6 +29,8 @@ public static class Game
         Engine.RegisterScene("dedushkaRoom", Build.Scene(Scenes.dedushkaRoom));
         Engine.RegisterScene("dedushkaSkyGame", Build.Scene(Scenes.dedushkaSkyGame));
         Engine.RegisterScene("dedushkaPaintGame", Build.Scene(Scenes.dedushkaPaintGame));
+        Engine.RegisterScene("LouiRoom", Build.Scene(Scenes.LouiRoom));
+        Engine.RegisterScene("LouiMiniGame", Build.Scene(Scenes.LouiMiniGame));
         Engine.LoadNow("OBTAVEL");
         Frames(1);
     }

@@ -70,6 +70,9 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>The legacy animation component: only whether it is on.</summary>
+    public class Animation : Behaviour { }
+
     public class Camera : Behaviour
     {
         public float orthographicSize = 5;

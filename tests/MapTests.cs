@@ -128,7 +128,7 @@ public class MapTests : GameTest
         Assert.False(Get<Animator>("BuyShip").enabled);
         Play("click shipWin3_1");
         Assert.Equal(1, Count("[sound] touch_any_rooms"));
-        Assert.Contains("[scene] LouiRoom is not in the build", Log);
+        Assert.Contains("[scene] LouiRoom", Log);
 
         Billing.Store.AnswersPaid = false;
         Restart();
