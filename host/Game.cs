@@ -31,6 +31,7 @@ public static class Game
         Engine.RegisterScene("dedushkaPaintGame", Build.Scene(Scenes.dedushkaPaintGame));
         Engine.RegisterScene("LouiRoom", Build.Scene(Scenes.LouiRoom));
         Engine.RegisterScene("LouiMiniGame", Build.Scene(Scenes.LouiMiniGame));
+        Engine.RegisterScene("MeriRoom", Build.Scene(Scenes.MeriRoom));
         Engine.LoadNow("OBTAVEL");
         Frames(1);
     }
