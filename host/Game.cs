@@ -32,6 +32,8 @@ public static class Game
         Engine.RegisterScene("LouiRoom", Build.Scene(Scenes.LouiRoom));
         Engine.RegisterScene("LouiMiniGame", Build.Scene(Scenes.LouiMiniGame));
         Engine.RegisterScene("MeriRoom", Build.Scene(Scenes.MeriRoom));
+        Engine.RegisterScene("UncleRoom", Build.Scene(Scenes.UncleRoom));
+        Engine.RegisterScene("UncleMiniGame", Build.Scene(Scenes.UncleMiniGame));
         Engine.LoadNow("OBTAVEL");
         Frames(1);
     }
