@@ -55,9 +55,23 @@ namespace UnityEngine
         }
     }
 
+    public class TextAsset : Object
+    {
+        public string text { get; }
+        public TextAsset(string text) { this.text = text; }
+    }
+
+    /// <summary>Audio clips are blank placeholders; text assets are read from the game's Resources folder (copied beside the build).</summary>
     public static class Resources
     {
         public static T Load<T>(string path) where T : Object =>
             typeof(T) == typeof(AudioClip) ? (T)(Object)new AudioClip(path) : null;
+
+        public static Object Load(string path)
+        {
+            var dir = System.IO.Path.Combine(System.AppContext.BaseDirectory, "Resources", System.IO.Path.GetDirectoryName(path) ?? "");
+            var files = System.IO.Directory.Exists(dir) ? System.IO.Directory.GetFiles(dir, System.IO.Path.GetFileName(path) + ".*") : new string[0];
+            return files.Length == 0 ? null : new TextAsset(System.IO.File.ReadAllText(files[0])) { name = System.IO.Path.GetFileName(path) };
+        }
     }
 }

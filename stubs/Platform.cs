@@ -47,15 +47,18 @@ namespace UnityEngine
         internal static void Clear() { EndFrame(); held = false; mousePosition = Vector3.zero; }
     }
 
-    public enum SystemLanguage { English, Russian }
+    public enum SystemLanguage { English, German, Russian }
 
     public static class Application
     {
         /// <summary>Set by the host; PlayerPrefs keep their file here.</summary>
         public static string persistentDataPath { get; set; } = Path.GetTempPath();
 
-        public static SystemLanguage systemLanguage =>
-            (Environment.GetEnvironmentVariable("LANG") ?? "").StartsWith("ru") ? SystemLanguage.Russian : SystemLanguage.English;
+        /// <summary>From LANG ("ru..." Russian, "de..." German, else English); a test may set it.</summary>
+        public static SystemLanguage systemLanguage { get; internal set; } = Language(Environment.GetEnvironmentVariable("LANG") ?? "");
+
+        static SystemLanguage Language(string lang) =>
+            lang.StartsWith("ru") ? SystemLanguage.Russian : lang.StartsWith("de") ? SystemLanguage.German : SystemLanguage.English;
 
         [Obsolete("Use SceneManager.LoadScene")]
         public static void LoadLevel(int index) => Engine.RequestLoad(index);

@@ -6,7 +6,18 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Sprite : Object { }
+    public class Sprite : Object
+    {
+        /// <summary>Its rectangle in local units: a blank 1 x 1 square about its pivot.</summary>
+        public Bounds bounds = new Bounds(Vector3.zero, new Vector3(1, 1, 0));
+    }
+
+    /// <summary>A mesh: its vertices and their colours.</summary>
+    public class Mesh : Object
+    {
+        public Vector3[] vertices = new Vector3[0];
+        public Color[] colors = new Color[0];
+    }
 
     public class Material : Object
     {
