@@ -51,7 +51,7 @@ namespace UnityEngine
         public override int GetHashCode() => (x, y, z).GetHashCode();
     }
 
-    /// <summary>A rotation kept as its Euler angles; nothing is turned by it.</summary>
+    /// <summary>A rotation kept as its Euler angles; it turns vectors, but transforms only record it.</summary>
     public struct Quaternion
     {
         public Vector3 eulerAngles;

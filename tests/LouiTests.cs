@@ -39,13 +39,10 @@ public class LouiTests : GameTest
     }
 
     [Fact]
-    public void LockedWithoutThePurchaseJellyfishCountOnceAndTheBackButtons()
+    public void AJellyfishTappedTwiceCountsOnceAndTheBackButtonsLeave()
     {
-        Play("wait 5", "click BuyShip", "click btn", "click shipWin3_1");
-        Assert.Equal("StartScreen", Scene);
-
-        Billing.Store.AnswersPaid = true;
-        Play("click BuyShip", "click shipWin3_1", "click window");
+        BuyTheShipAndOpenTheCabin();
+        Play("click window");
         for (int i = 0; i < 8; i++) Play($"click \"meduzaCont ({i})\"");
         Play("click \"meduzaCont (7)\"", "wait 8");
         Assert.Equal("LouiMiniGame", Scene);

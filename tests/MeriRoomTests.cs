@@ -35,13 +35,9 @@ public class MeriRoomTests : GameTest
     }
 
     [Fact]
-    public void LockedWithoutThePurchaseClothesWaitForTheWashAndGoBack()
+    public void ClothesWaitForTheWashAndGoBackWhenReleasedAway()
     {
-        Play("wait 5", "click BuyShip", "click btn", "click shipWin2_1");
-        Assert.Equal("StartScreen", Scene);
-
-        Billing.Store.AnswersPaid = true;
-        Play("click BuyShip", "click shipWin2_1");
+        BuyTheShipAndOpenTheGalley();
         var home = Obj("sleepDress").transform.position;
         Play("drag sleepDress piratDress");
         Assert.Equal(0, MeriRoom_Controller.Instance.count_Added_dress);

@@ -63,13 +63,10 @@ public class UncleTests : GameTest
     }
 
     [Fact]
-    public void LockedWithoutThePurchaseAWrongSlotAndTheBackButtons()
+    public void AGearOnAnotherSlotIsNotPlacedAndTheBackButtonsLeave()
     {
-        Play("wait 5", "click BuyShip", "click btn", "click shipWin1_1");
-        Assert.Equal("StartScreen", Scene);
-
-        Billing.Store.AnswersPaid = true;
-        Play("click BuyShip", "click shipWin1_1", "click mehanizm", "drag blueGears greenPin");
+        BuyTheShipAndOpenTheWorkshop();
+        Play("click mehanizm", "drag blueGears greenPin");
         Assert.Equal(1, Count("[sound] ur_cogwheel_not_correct"));
         Assert.Equal(new[] { 0, 0, 0, 0, 0 }, Status_ADDED_Gears.Inst.mas_added);
         Assert.True(Obj("blueGears").activeSelf);

@@ -187,31 +187,12 @@ namespace SimpleJSON
         public override JSONNode this[int aIndex]
         {
             get { return aIndex < 0 || aIndex >= m_List.Count ? null : m_List[aIndex]; }
-            set
-            {
-                if (aIndex < 0 || aIndex >= m_List.Count) m_List.Add(value);
-                else m_List[aIndex] = value;
-            }
         }
 
         public override int Count { get { return m_List.Count; } }
         public override IEnumerable<JSONNode> Childs { get { return m_List; } }
 
         public override void Add(string aKey, JSONNode aItem) { m_List.Add(aItem); }
-
-        public override JSONNode Remove(int aIndex)
-        {
-            if (aIndex < 0 || aIndex >= m_List.Count) return null;
-            JSONNode removed = m_List[aIndex];
-            m_List.RemoveAt(aIndex);
-            return removed;
-        }
-
-        public override JSONNode Remove(JSONNode aNode)
-        {
-            m_List.Remove(aNode);
-            return aNode;
-        }
 
         public override string ToString()
         {
