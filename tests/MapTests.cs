@@ -31,6 +31,17 @@ public class MapTests : GameTest
     }
 
     [Fact]
+    public void TheMapsTapTargetsAreOnTheScreenBackFromARoomAndAfterTheMapsBack()
+    {
+        ToZoomedMap();
+        Play("click \"alrolioWindow1_1 (2)\"", "wait 2", "press Back", "wait 2", "click mayakWinDown_1");
+        Assert.Equal("babushkaRoom", Scene);
+        Play("press Back", "wait 2", "press Back", "wait 2.1", "click btn", "wait 2", "click alrolioWindowRound_1");
+        Assert.Equal(2, Count("[sound] start_button"));
+        Assert.Equal("mamaDgosiRoom", Scene);
+    }
+
+    [Fact]
     public void TheHintHandShowsOnce8SecondsAfterTheZoomAndBackRearmsIt()
     {
         ToZoomedMap();

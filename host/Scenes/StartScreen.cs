@@ -26,11 +26,13 @@ static partial class Scenes
         Build.Obj<Animator>("lighter").enabled = false;
         Build.Obj<Animator>("star_down");
         Build.Obj("Tuman_Particle").SetActive(false);
-        var btn = Build.Obj("btn", 0, -4);
+        // What a player taps lies in x -8..-1.6: on the screen both at the start view (camera at 0)
+        // and at the zoomed view the script puts the camera at (-9.65).
+        var btn = Build.Obj("btn", -4.8f, -4);
         Build.Collider<BoxCollider2D>(btn, 4, 1.5f);
         controller.btn = btn;
 
-        // The windows in a row, each with its dark cover and its fire; lit one by one at start.
+        // The windows in two rows, each with its dark cover and its fire; lit one by one at start.
         string[] windows = { "alrolioWindow1_1 (0)", "alrolioWindow1_1 (1)", "alrolioWindow1_1 (2)", "alrolioWindow1_1 (3)",
             "alrolioWindowRound_1", "mayakWinUp_1", "mayakWinDown_1", "shipWin1_1", "shipWin2_1", "shipWin3_1" };
         string[] fields = { "alrolioWindow1_1_0", "alrolioWindow1_1_1", "alrolioWindow1_1_2", "alrolioWindow1_1_3",
@@ -38,12 +40,12 @@ static partial class Scenes
         var windowObjects = new GameObject[windows.Length];
         for (int i = 0; i < windows.Length; i++)
         {
-            var window = windowObjects[i] = Build.Obj(windows[i], -7.2f + 1.6f * i, 1);
+            var window = windowObjects[i] = Build.Obj(windows[i], -8 + 1.6f * (i % 5), i < 5 ? 2 : 0.5f);
             bool round = windows[i] == "shipWin2_1" || windows[i] == "shipWin3_1";
             if (round) Build.Collider<CircleCollider2D>(window).enabled = false;
             else Build.Collider<BoxCollider2D>(window).enabled = false;
             string cover = windows[i].StartsWith("alrolioWindow1_1") ? "alrolioWindow1_2" : windows[i].Replace("_1", "_2");
-            Build.Obj<SpriteRenderer>(cover, window.transform.position.x, 1, window.transform);
+            Build.Obj<SpriteRenderer>(cover, window.transform.position.x, window.transform.position.y, window.transform);
             Build.Set(controller, fields[i], window);
             var fire = Build.Obj("fire" + (i + 1), 0, 3);
             fire.AddComponent<SpriteRenderer>();
@@ -87,7 +89,7 @@ static partial class Scenes
         locations.flag_bleak = new Sprite { name = "flag_bleak" };
         locations.flag_wite = new Sprite { name = "flag_wite" };
         for (int i = 7; i < 10; i++) Build.Set(locations, fields[i], windowObjects[i]);
-        var sign = Build.Obj("BuyShip", 6, -3);
+        var sign = Build.Obj("BuyShip", -1.6f, -2);
         Build.Collider<BoxCollider2D>(sign);
         sign.AddComponent<Animator>().enabled = false;
         sign.AddComponent<Click_Buy_button_Ship>();
