@@ -9,8 +9,8 @@ public class BG_Sound : MonoBehaviour {
 	}
 	void Start () {
 
-		// Only the first instance persists and may start music; the flag stays set, so later
-		// instances skip this block.
+		// Only the first instance persists and may start music; the flag stays set, so a later
+		// instance, built when its scene loads again, destroys itself.
 		if (Stat_GAME.Inst.sozdan == 0) {
 			Stat_GAME.Inst.sozdan = 1;
 			
@@ -22,6 +22,8 @@ public class BG_Sound : MonoBehaviour {
 				StartCoroutine(stat());
 			}
 		}
+		else
+			Destroy(gameObject);
 		
 	}
 	// Update is called once per frame

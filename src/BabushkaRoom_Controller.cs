@@ -164,9 +164,9 @@ public class BabushkaRoom_Controller : MonoBehaviour
                         }
                         break;
                     case "timerBig":
-                        // Closing is accepted only once 3 hours are set. The small display then
-                        // takes the final text and the scene exit starts.
-                        if (timer_hour == 3)
+                        // Closing is accepted only once 3 hours are set, and only once. The small
+                        // display then takes the final text and the scene exit starts.
+                        if (timer_hour == 3 && count_Actions_With_Duhovka == 2)
                         {
                             timerBig.GetComponent<Animator>().SetInteger("status_timer", 2);
                             // Invoked by name, so renaming Visible_false_timer breaks this without
@@ -174,6 +174,7 @@ public class BabushkaRoom_Controller : MonoBehaviour
                             Invoke("Visible_false_timer", 1);
                             timer1.text = str_timer;
                             exit_bab = true;
+                            count_Actions_With_Duhovka++;
                             Anim_Right();
                         }
                         break;
@@ -212,6 +213,7 @@ public class BabushkaRoom_Controller : MonoBehaviour
                                 Invoke("Visible_false_timer", 1);
                                 timer1.text = str_timer;
                                 exit_bab = true;
+                                count_Actions_With_Duhovka++;
                                 Anim_Right();
                             }
                         }

@@ -229,64 +229,64 @@ public class DedushkaSkyGame_Controller : MonoBehaviour {
         // cue to start when the current track ends. Example: the fifth tap (count 4) plays 4, then
         // 9.
         if (this.count_this_star == 5) {
+            this.count_this_star = 6;
             Start_oll_sounds_way (4, 0f);
             flag_sound = true;
             yield return new WaitForSeconds (.1f);
             if (flag_sound) {
                 Start_oll_sounds_way (10, Sound_Controller.GetComponent<Sounds_Controller_Spokki2> ().Get_residue_track ());
             }
-            this.count_this_star = 6;
         }
 
         if (this.count_this_star == 4) {
+            this.count_this_star = 5;
             Start_oll_sounds_way (4, 0f);
             flag_sound = true;
             yield return new WaitForSeconds (.1f);
             if (flag_sound) {
                 Start_oll_sounds_way (9, Sound_Controller.GetComponent<Sounds_Controller_Spokki2> ().Get_residue_track ());
             }
-            this.count_this_star = 5;
         }
 
         if (this.count_this_star == 3) {
+            this.count_this_star = 4;
             Start_oll_sounds_way (4, 0f);
             flag_sound = true;
             yield return new WaitForSeconds (.1f);
             if (flag_sound) {
                 Start_oll_sounds_way (8, Sound_Controller.GetComponent<Sounds_Controller_Spokki2> ().Get_residue_track ());
             }
-            this.count_this_star = 4;
         }
 
         if (this.count_this_star == 2) {
+            this.count_this_star = 3;
             Start_oll_sounds_way (4, 0f);
             flag_sound = true;
             yield return new WaitForSeconds (.1f);
             if (flag_sound) {
                 Start_oll_sounds_way (7, Sound_Controller.GetComponent<Sounds_Controller_Spokki2> ().Get_residue_track ());
             }
-            this.count_this_star = 3;
         }
 
         if (this.count_this_star == 1) {
+            this.count_this_star = 2;
             Start_oll_sounds_way (4, 0f);
             flag_sound = true;
             yield return new WaitForSeconds (.1f);
             if (flag_sound) {
                 Start_oll_sounds_way (6, Sound_Controller.GetComponent<Sounds_Controller_Spokki2> ().Get_residue_track ());
             }
-            this.count_this_star = 2;
         }
 
         // The first tap plays cue 3 instead of 4, then queues cue 5.
         if (this.count_this_star == 0) {
+            this.count_this_star = 1;
             Start_oll_sounds_way (3, 0f);
             flag_sound = true;
             yield return new WaitForSeconds (.1f);
             if (flag_sound) {
                 Start_oll_sounds_way (5, Sound_Controller.GetComponent<Sounds_Controller_Spokki2> ().Get_residue_track ());
             }
-            this.count_this_star = 1;
         }
     }
 

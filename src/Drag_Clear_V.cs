@@ -63,6 +63,7 @@ public class Drag_Clear_V : MonoBehaviour
 	{
 		if (statusMove) 
 		{
+			status_Move_Back = false;
 
 			// Hides the matching washing-machine copy so the item is not shown twice while
 			// dragged.

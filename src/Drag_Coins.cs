@@ -79,23 +79,25 @@ public class Drag_Coins : MonoBehaviour
 
         }
 
-        AudioController.PlaySound("j_take_coins");
-
         if (statusMove)
         {
-            // Scale, position and rotation are saved on every press, so the return target is the
-            // last pickup spot, not the scene start.
-            default_Scale = gameObject.transform.localScale;
+            // Scale, position and rotation are saved on every press that is not made during the
+            // glide back, so the return target is the last pickup spot, not the scene start.
+            if (!status_Move_Back)
+            {
+                default_Scale = gameObject.transform.localScale;
 
 
-            pos_X = transform.position.x;
-            pos_Y = transform.position.y;
-            pos_Z = transform.position.z;
+                pos_X = transform.position.x;
+                pos_Y = transform.position.y;
+                pos_Z = transform.position.z;
 
 
-            rot_X = transform.rotation.eulerAngles.x;
-            rot_Y = transform.rotation.eulerAngles.y;
-            rot_Z = transform.rotation.eulerAngles.z;
+                rot_X = transform.rotation.eulerAngles.x;
+                rot_Y = transform.rotation.eulerAngles.y;
+                rot_Z = transform.rotation.eulerAngles.z;
+            }
+            status_Move_Back = false;
 
             transform.rotation = Quaternion.identity;
             transform.localScale = new Vector3(1f, 1f, 1f);

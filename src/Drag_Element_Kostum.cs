@@ -66,6 +66,7 @@ public class Drag_Element_Kostum : MonoBehaviour
 
         if (statusMove)
         {
+            status_Move_Back = false;
 
             // While kostyum2 is held, door 3 is told to stay open; release sets the flag back.
             if (gameObject.name == "kostyum2")

@@ -86,6 +86,7 @@ public class Drag_Gears : MonoBehaviour
         
         if (statusMove)
         {
+            status_Move_Back = false;
             this.transform.rotation = Quaternion.identity;
             this.GetComponent<SpriteRenderer>().sortingLayerName = "kraken";
             this.GetComponent<SpriteRenderer>().sortingOrder = 3;

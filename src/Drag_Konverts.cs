@@ -41,15 +41,20 @@ public class Drag_Konverts : MonoBehaviour
         DedushkaRoom_Controller.Instance.Halo_ON_or_OFF(true);
         if (statusMove == true)
         {
-            pos_X = this.transform.position.x;
-            pos_Y = this.transform.position.y;
-            pos_Z = this.transform.position.z;
+            // A press during the glide back keeps the place and tilt saved before it.
+            if (status_Move_Back == false)
+            {
+                pos_X = this.transform.position.x;
+                pos_Y = this.transform.position.y;
+                pos_Z = this.transform.position.z;
 
-            // The rotation is stored and then cleared so the envelope is dragged upright; it is
-            // reapplied when the envelope settles back.
-            rot_X = this.transform.rotation.eulerAngles.x;
-            rot_Y = this.transform.rotation.eulerAngles.y;
-            rot_Z = this.transform.rotation.eulerAngles.z;
+                // The rotation is stored and then cleared so the envelope is dragged upright; it
+                // is reapplied when the envelope settles back.
+                rot_X = this.transform.rotation.eulerAngles.x;
+                rot_Y = this.transform.rotation.eulerAngles.y;
+                rot_Z = this.transform.rotation.eulerAngles.z;
+            }
+            status_Move_Back = false;
 
             this.transform.rotation = Quaternion.identity ;
 

@@ -46,19 +46,23 @@ public class Drag_List_print : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Each press re-records the home pose, so a press during the return makes the current spot the
-    /// new home. Layer "kraken" order 3 keeps it on top while held.
+    /// Each press re-records the home pose, except a press during the return, which keeps the
+    /// home it glides to. Layer "kraken" order 3 keeps it on top while held.
     /// </summary>
     private void OnMouseDown()
     {
         if (statusMove)
         {
-            pos_X = transform.position.x;
-            pos_Y = transform.position.y;
-            pos_Z = transform.position.z;
-            rot_X = transform.rotation.eulerAngles.x;
-            rot_Y = transform.rotation.eulerAngles.y;
-            rot_Z = transform.rotation.eulerAngles.z;
+            if (!status_Move_Back)
+            {
+                pos_X = transform.position.x;
+                pos_Y = transform.position.y;
+                pos_Z = transform.position.z;
+                rot_X = transform.rotation.eulerAngles.x;
+                rot_Y = transform.rotation.eulerAngles.y;
+                rot_Z = transform.rotation.eulerAngles.z;
+            }
+            status_Move_Back = false;
             transform.rotation = Quaternion.identity;
             GetComponent<SpriteRenderer>().sortingLayerName = "kraken";
             GetComponent<SpriteRenderer>().sortingOrder = 3;

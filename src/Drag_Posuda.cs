@@ -45,6 +45,7 @@ public class Drag_Posuda : MonoBehaviour {
         MeriRoom_Controller.Instance.Start_or_stop_holo(true, 1);
         if (statusMove)
         {
+            status_Move_Back = false;
             transform.rotation = Quaternion.identity;
            
             // The "kraken" sorting layer keeps the held dish drawn above the room while dragged.

@@ -50,6 +50,7 @@ public class Drag_Shapka : MonoBehaviour {
         MeriRoom_Controller.Instance.coin_merc = false;
         if (statusMove)
         {
+            status_Move_Back = false;
             transform.rotation = Quaternion.identity;
             gameObject.GetComponent<SpriteRenderer>().sortingLayerName = "kraken";
             gameObject.GetComponent<SpriteRenderer>().sortingOrder = 3;

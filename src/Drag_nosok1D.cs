@@ -51,6 +51,7 @@ public class Drag_nosok1D : MonoBehaviour {
 	void OnMouseDown()
 	{
         if (statusMove) {
+			status_Move_Back = false;
 
 			// Only the renderer is turned off, so the dirty-spot object stays active with its
 			// collider.

@@ -51,6 +51,7 @@ public class Drag_nosok2D : MonoBehaviour {
 	void OnMouseDown()
 	{
         if (statusMove) {
+			status_Move_Back = false;
 
 			// Only the renderer is off; the dirty-spot object keeps its collider active.
 			nosok2DirtyLoc.GetComponent<SpriteRenderer>().enabled = false;

@@ -47,6 +47,7 @@ public class Drag_obloshka : MonoBehaviour {
     {
         if (statusMove)
         {
+            status_Move_Back = false;
             pos_X = transform.position.x;
             pos_Y = transform.position.y;
             pos_Z = transform.position.z;

@@ -50,6 +50,7 @@ public class Drag_pansD : MonoBehaviour {
 	void OnMouseDown()
 	{
         if (statusMove) {
+			status_Move_Back = false;
 			// Renderer is disabled but the object stays active, so its collider still works.
 			pansDirtyLoc.GetComponent<SpriteRenderer>().enabled = false;
 

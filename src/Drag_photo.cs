@@ -51,6 +51,7 @@ public class Drag_photo : MonoBehaviour
         AudioController.PlaySound("hp_photo");
         if (statusMove)
         {
+            status_Move_Back = false;
             photoStart.GetComponent<Animator>().enabled = false;
             // Rotation is cleared while dragging; the stored Euler angles are reapplied on
             // arrival.

@@ -70,6 +70,7 @@ public class Drag_preshepkaS : MonoBehaviour
 	{
 		if (statusMove) 
 		{
+			status_Move_Back = false;
 			transform.rotation = Quaternion.identity;
 			gameObject.GetComponent<SpriteRenderer> ().sortingLayerName = "kraken";
 			gameObject.GetComponent<SpriteRenderer> ().sortingOrder = 6;
@@ -81,8 +82,9 @@ public class Drag_preshepkaS : MonoBehaviour
 	{
 
 		status_scale_halo = false;
-		// Only halo_4 is hidden on release; halo_5 can stay visible if it was on at that moment.
+		// Both halos are hidden on release, whichever of them was on at that moment.
 		halo_4.SetActive(false);
+		halo_5.SetActive(false);
 
 		if (statusMove) 
 		{

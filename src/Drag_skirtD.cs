@@ -51,6 +51,7 @@ public class Drag_skirtD :  MonoBehaviour {
 	void OnMouseDown()
 	{
         if (statusMove) {
+			status_Move_Back = false;
 
 			// Only the renderer is off; the dirty-spot object stays active with its collider.
 			skirtDirtyLoc.GetComponent<SpriteRenderer>().enabled = false;

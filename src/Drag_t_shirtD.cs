@@ -51,6 +51,7 @@ public class Drag_t_shirtD :  MonoBehaviour {
 	void OnMouseDown()
 	{
         if (statusMove) {
+			status_Move_Back = false;
 
 			// Disables only the renderer, keeping the dirty-spot collider active.
 			t_shirtDirtyLoc.GetComponent<SpriteRenderer>().enabled = false;

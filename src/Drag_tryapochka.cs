@@ -55,6 +55,7 @@ public class Drag_tryapochka : MonoBehaviour
         UncleRoom_Controller.Instance.Start_Or_Stop_HALLO(true);
         if (statusMove)
         {
+            status_Move_Back = false;
             this.transform.rotation = Quaternion.identity;
 
             // Raises the cloth onto a drawing layer above the scene while it is held;

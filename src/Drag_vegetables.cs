@@ -43,6 +43,7 @@ public class Drag_vegetables : MonoBehaviour {
 	}
 	void OnMouseDown() {
 		if(statusMove) {
+			status_Move_Back=false;
 			// Rotation is reset while dragging and the sprite is raised onto the "kraken" layer so
 			// it draws above the shelves.
 			transform.rotation=Quaternion.identity;
@@ -56,6 +57,9 @@ public class Drag_vegetables : MonoBehaviour {
 		if(statusMove){
 			status_Move_Back=true;
 		}
+		// Hint coroutines still waiting from the last drag frames are dropped, so none re-shows
+		// the hint hidden here.
+		StopAllCoroutines();
 		BabushkaRoom_Controller.Instance.Start_or_stop_holo(false, 7);
 
 

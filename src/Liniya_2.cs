@@ -214,7 +214,7 @@ public class Liniya_2 : MonoBehaviour
                             DrawLine2.Instance.status_Update_set_point = false;
 
                             StartCoroutine(Visible_Sea1());
-
+                            count_added_points += 1;
 
                             AudioController.PlaySound("pl_connect_points1");
                         }
@@ -304,7 +304,7 @@ public class Liniya_2 : MonoBehaviour
                             DrawLine2.Instance.Point_End(5);
                             DrawLine2.Instance.status_Update_set_point = false;
                             StartCoroutine(Visible_Sea1());
-
+                            count_added_points += 1;
                             halo_2.SetActive(false);
                             AudioController.PlaySound("pl_connect_points1");
 

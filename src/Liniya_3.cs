@@ -203,6 +203,7 @@ public class Liniya_3 : MonoBehaviour
                             DrawLine3.Instance.Point_End(5);
                             DrawLine3.Instance.status_Update_set_point = false;
                             StartCoroutine(Visible_Sea1());
+                            count_added_points += 1;
                             AudioController.PlaySound("pl_connect_points2");
                         }
                         break;
@@ -289,6 +290,7 @@ public class Liniya_3 : MonoBehaviour
                             DrawLine3.Instance.Point_End(5);
                             DrawLine3.Instance.status_Update_set_point = false;
                             StartCoroutine(Visible_Sea1());
+                            count_added_points += 1;
                             halo_2.SetActive(false);
                             AudioController.PlaySound("pl_connect_points2");
                         }

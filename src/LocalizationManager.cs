@@ -37,7 +37,7 @@ public class LocalizationManager
             }
 
             // Add a new string to the main dictionary
-            languages.Add(reader[i][KEY].ToString(), translate_dictionary);
+            languages.Add(key, translate_dictionary);
         }
 
         is_ready = true; // Mark ready

@@ -152,11 +152,12 @@ public class LouiRoom_Controller : MonoBehaviour {
 
                     case "toy1":
                         // Toys react only in the bedtime half; toy1 and toy4 also unlock crickets
-                        // 1 and 2.
+                        // 1 and 2 while those are still awake.
                         if (status_SceneTwo)
                         {
                             toy1.GetComponent<Animator>().enabled = true;
-                            sverchok1.GetComponent<CircleCollider2D>().enabled = true;
+                            if (sverchok1.GetComponent<Animator>().GetInteger("status_sver") != 1)
+                                sverchok1.GetComponent<CircleCollider2D>().enabled = true;
                             AudioController.PlaySound("lui_cube");
                         }
                         break;
@@ -179,7 +180,8 @@ public class LouiRoom_Controller : MonoBehaviour {
                         if (status_SceneTwo)
                         {
                             toy4.GetComponent<Animator>().enabled = true;
-                            sverchok2.GetComponent<CircleCollider2D>().enabled = true;
+                            if (sverchok2.GetComponent<Animator>().GetInteger("status_sver") != 1)
+                                sverchok2.GetComponent<CircleCollider2D>().enabled = true;
                             AudioController.PlaySound("lui_paper");
                         }
                         break;
@@ -191,7 +193,8 @@ public class LouiRoom_Controller : MonoBehaviour {
 
                     case "tumbaDoor (1)":
                         tumbaDoor1.GetComponent<Animator>().enabled = true;
-                        sverchok3.GetComponent<CircleCollider2D>().enabled = true;
+                        if (sverchok3.GetComponent<Animator>().GetInteger("status_sver") != 1)
+                            sverchok3.GetComponent<CircleCollider2D>().enabled = true;
                         AudioController.PlaySound("lui_open_door");
                         break;
                 }

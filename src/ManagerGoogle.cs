@@ -14,12 +14,15 @@ public class ManagerGoogle : MonoBehaviour
     private float bannertime = 2;
     private void Awake()
     {
-        // Only the first instance is kept as Instance and survives scene loads.
+        // Only the first instance is kept as Instance and survives scene loads; a later one,
+        // built when its scene loads again, destroys itself.
         if (!Instance)
         {
             Instance = this;
             GameObject.DontDestroyOnLoad(this);
         }
+        else
+            Destroy(gameObject);
     }
     private void Start()
     {

@@ -316,6 +316,7 @@ public class PapaLeoMiniRoom_Controller : MonoBehaviour
                             DrawLine1.Instance.status_Update_set_point = false;
 
                             StartCoroutine(Visible_Sea1());
+                            count_added_points++;
 
                             AudioController.PlaySound("pl_connect_points2");
                         }
@@ -448,6 +449,7 @@ public class PapaLeoMiniRoom_Controller : MonoBehaviour
                             DrawLine1.Instance.status_Update_set_point = false;
 
                             StartCoroutine(Visible_Sea1());
+                            count_added_points++;
 
                             halo_2.SetActive(false);
 

@@ -114,7 +114,6 @@ public class PapaLeoRoom_Controller : MonoBehaviour
             papaLeo.GetComponent<Animator>().SetInteger("status_Leo", 1);
             StartCoroutine(Stop_Print_Leo());
             StartCoroutine(Start_Green_Btn());
-            StartCoroutine(Stop_Print_Leo());
         }
         else
         {

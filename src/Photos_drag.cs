@@ -47,6 +47,7 @@ public class Photos_drag : MonoBehaviour
         AudioController.PlaySound("hp_photo");
         if (statusMove)
         {
+            status_Move_Back = false;
             // Rotation is cleared and the photo is drawn on the "kraken" layer, order 3, while
             // held.
             transform.rotation = Quaternion.identity;

@@ -185,12 +185,12 @@ public class Sounds_Controller_Spokki2 : MonoBehaviour
         }
     }
     /// <summary>
-    /// Returns 0 when nothing is playing, so callers can pass the result straight to a wait.
+    /// Returns 0 when nothing is playing or no clip was loaded yet, so callers can pass the result straight to a wait.
     /// </summary>
     public float Get_length_track()
     {
         float length = 0;
-        if (this.gameObject.GetComponent<AudioSource>().isPlaying)
+        if (this.gameObject.GetComponent<AudioSource>().isPlaying && ac != null)
         {
             length = ac.length;
         }
@@ -199,12 +199,12 @@ public class Sounds_Controller_Spokki2 : MonoBehaviour
 
     /// <summary>
     /// Time left in the current clip, used by callers as a delay before the next line so voices do
-    /// not overlap; 0 when idle.
+    /// not overlap; 0 when idle or when no clip was loaded yet.
     /// </summary>
     public float Get_residue_track()
     {
         float residue = 0;
-        if (this.gameObject.GetComponent<AudioSource>().isPlaying)
+        if (this.gameObject.GetComponent<AudioSource>().isPlaying && ac != null)
         {
             residue = ac.length - this.gameObject.GetComponent<AudioSource>().time;
         }

@@ -266,7 +266,8 @@ public class UncleRoom_Controller : MonoBehaviour
 
 			yield return new WaitForSeconds(3f);
 
-			// Stops whichever loop Start began for the current status_Level.
+			// Stops the loops Start began: the broken one, and with status_Level set the good one
+			// as well.
 			if (!Status_ADDED_Gears.Inst.status_Level)
 			{
 				AudioController.Get_residue_track("ur_loop_meh_broken", false);
@@ -275,6 +276,7 @@ public class UncleRoom_Controller : MonoBehaviour
             if (Status_ADDED_Gears.Inst.status_Level)
             {
 	            AudioController.Get_residue_track("ur_loop_meh_good", false);
+	            AudioController.Get_residue_track("ur_loop_meh_broken", false);
             }
 
             AudioController.EnableMusic(false);
@@ -299,6 +301,13 @@ public class UncleRoom_Controller : MonoBehaviour
 		AudioController.EnableMusic(false);
 		ButtonClickSound.Instance.PlaySound();
 		
+		// The good loop plays only while the mechanism is repaired, so it is stopped before the
+		// progress is cleared; the broken loop, which Start begins either way, is stopped after.
+		if (Status_ADDED_Gears.Inst.status_Level)
+		{
+			AudioController.Get_residue_track("ur_loop_meh_good", false);
+		}
+
 		// Clears the gear progress so the room starts broken next time.
 		Status_ADDED_Gears.Inst.status_Level = false;
 		Status_ADDED_Gears.Inst.status_Parrot = false;
@@ -311,11 +320,6 @@ public class UncleRoom_Controller : MonoBehaviour
 		if (!Status_ADDED_Gears.Inst.status_Level)
 		{
 			AudioController.Get_residue_track("ur_loop_meh_broken", false);
-		}
-              
-		if (Status_ADDED_Gears.Inst.status_Level)
-		{
-			AudioController.Get_residue_track("ur_loop_meh_good", false);
 		}
 
 		SceneLoader.Instance.SwitchToScene(SceneLoader.Scenes.StartScreen);

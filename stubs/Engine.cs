@@ -203,7 +203,8 @@ namespace UnityEngine
         /// trigger messages, then a pending scene load.</summary>
         public static void Step()
         {
-            foreach (var mb in LiveBehaviours().Where(b => !b.started))
+            // An object already marked for destruction (say, in its Awake) gets no Start.
+            foreach (var mb in LiveBehaviours().Where(b => !b.started && !doomed.Contains(b.gameObject)))
                 if (!mb.started && mb.enabled && mb.gameObject.activeInHierarchy) { mb.started = true; mb.Send("Start"); }
             MouseMessages();
             foreach (var mb in LiveBehaviours())

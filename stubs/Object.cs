@@ -246,6 +246,8 @@ namespace UnityEngine
             return co;
         }
 
+        public void StopAllCoroutines() => Engine.coroutines.RemoveAll(c => c.owner == this);
+
         public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.PendingInvoke(this, methodName, Time.time + time));
 
         internal void Send(string message, params object[] args) => Engine.Send(this, message, args);
