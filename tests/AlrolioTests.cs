@@ -27,6 +27,8 @@ public class AlrolioTests : GameTest
         Assert.Equal("AlrolioRoom", Scene);
         Play("click doorRightAnim", "click doorLeftAnim");
         Assert.True(Get<BoxCollider2D>("photo8").enabled && Get<BoxCollider2D>("photo9").enabled);
+        Assert.True(FollowsWhenGrabbedAgain("photo7", "doorRightAnim", "photo5"));
+        Play("wait 2");
         for (int i = 0; i < 10; i++) Play($"drag photo{i} albom");
         Assert.Equal(10, Count("[sound] hp_album_correct"));
         Assert.Equal(1, Get<Animator>("Alrolio").GetInteger("full"));

@@ -43,7 +43,11 @@ public class BabushkaRoomTests : GameTest
         ToRoom();
         Play("click fridgeDoorClose");
         var home = Obj("baklaganCorz (1)").transform.position;
-        Play("drag \"baklaganCorz (1)\" fridgePolka2", "wait 1");
+        Play("drag \"baklaganCorz (1)\" fridgePolka2", "wait 0.3");
+        Assert.False(Obj("halo_2").activeSelf);
+        Play("wait 0.2");
+        Assert.False(Obj("halo_2").activeSelf);
+        Play("wait 0.5");
         Assert.Equal(1, Count("[sound] gb_vegetables_not_correct"));
         Assert.Equal(0, BabushkaRoom_Controller.Instance.count_Added_veg);
         Assert.True(Obj("baklaganCorz (1)").activeSelf && Obj("baklaganCorz (1)").transform.position == home);

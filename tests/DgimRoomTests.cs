@@ -39,6 +39,10 @@ public class DgimRoomTests : GameTest
         Assert.Equal(0, DgimRoom_Controller.Instance.count_Added_Costumer);
 
         Play("click door1", "wait 1.5");
+        var coinHome = Obj("coin (1)").transform.position;
+        Assert.True(FollowsWhenGrabbedAgain("\"coin (1)\"", "muzAlbom1", "muzAlbom2"));
+        Play("wait 1");
+        Assert.True(Obj("coin (1)").transform.position == coinHome);
         for (int i = 1; i <= 5; i++) Play($"drag \"coin ({i})\" sunduk");
         Play("drag sablya kostumer", "drag kostyum3 kostumer", "drag kostyum1 kostumer", "click door3", "drag kostyum2 kostumer");
         Play("click muzAlbom1");

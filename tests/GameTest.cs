@@ -31,6 +31,15 @@ public abstract class GameTest : IDisposable
     /// <summary>From the start to the zoomed map with every window lit.</summary>
     protected void ToZoomedMap() => Play("wait 3", "wait 2.1", "click btn");
 
+    /// <summary>Drags the item to AWAY, grabs it again while it glides back and drags it to TARGET:
+    /// whether it then lies at TARGET (one frame of the glide after the release).</summary>
+    protected bool FollowsWhenGrabbedAgain(string item, string away, string target)
+    {
+        Play($"drag {item} {away}", $"drag {item} {target}");
+        Vector3 gap = Obj(item.Trim('"')).transform.position - Obj(target).transform.position;
+        return Vector3.Dot(gap, gap) < 0.25f;
+    }
+
     protected string Log => output.ToString();
     protected int Count(string line) => Log.Split('\n').Count(l => l.TrimEnd() == line);
     protected static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;

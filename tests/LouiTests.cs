@@ -29,7 +29,9 @@ public class LouiTests : GameTest
         Assert.True(LouiRoom_Status_Scene.Inst.status_Level && Obj("LouiInBed").activeSelf);
 
         Play("click \"sverchok (0)\"", "click \"sverchok (4)\"", "click \"sverchok (5)\"", "click toy1", "click \"sverchok (1)\"",
-            "click toy4", "click \"sverchok (2)\"", "click \"tumbaDoor (1)\"", "click \"sverchok (3)\"");
+            "click toy1", "click \"sverchok (1)\"", "click toy4", "click \"sverchok (2)\"");
+        Assert.True(Status_Start_Scene.Inst.status_Scenes_all[7]);
+        Play("click \"tumbaDoor (1)\"", "click \"sverchok (3)\"");
         Assert.False(Status_Start_Scene.Inst.status_Scenes_all[7]);
         Play("wait 2.1");
         Assert.Equal(1, Get<Animator>("LouiInBed").GetInteger("sleep"));

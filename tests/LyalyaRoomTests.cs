@@ -29,6 +29,8 @@ public class LyalyaRoomTests : GameTest
         Play("wait 0.2", "wait 0.1");
         Assert.Equal("StartScreen", Scene);
         Assert.Same(music, GameObject.Find("BG_sound"));
+        Assert.Single(Engine.Objects, o => o.name == "BG_sound");
+        Assert.Single(Engine.Objects, o => o.name == "ManagerGoogle");
         Assert.True(music.GetComponent<AudioSource>().isPlaying);
         Assert.False(Get<Collider2D>("alrolioWindow1_1 (2)").enabled);
         Assert.True(Obj("alrolioWindow1_1 (2)").transform.Find("alrolioWindow1_2").GetComponent<SpriteRenderer>().enabled);

@@ -49,6 +49,7 @@ public class MamaDgosiRoomTests : GameTest
     public void TheMachineAndThePegsKeepTheirOrder()
     {
         ToRoom();
+        Assert.True(FollowsWhenGrabbedAgain("pansDirtyLoc", "mamaDgosi", "bubble"));
         Play("drag pansDirtyLoc stiralkaBase", "click stiralkaCaverOpen");
         Assert.Equal(1, MamaDgosiRoom_Controller.Instance.count_Added_objects);
         Play("click btnStiralka");
@@ -61,6 +62,9 @@ public class MamaDgosiRoomTests : GameTest
         Play("drag skirtClean readyClean_3", "wait 1");
         Assert.True(Obj("skirtClean").activeSelf && Obj("skirtClean").transform.position == home);
         Assert.Equal(0, MamaDgosiRoom_Controller.Instance.count_Razves_V);
+        Assert.True(FollowsWhenGrabbedAgain("skirtClean", "mamaDgosi", "Controller"));
+        Play("drag preshepkaLoc2 readyClean_5", "drag preshepkaLoc1 mamaDgosi");
+        Assert.False(Obj("halo_5").activeSelf);
 
         Play("press Back", "wait 0.1");
         Assert.Equal("StartScreen", Scene);

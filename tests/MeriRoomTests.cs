@@ -41,6 +41,8 @@ public class MeriRoomTests : GameTest
         var home = Obj("sleepDress").transform.position;
         Play("drag sleepDress piratDress");
         Assert.Equal(0, MeriRoom_Controller.Instance.count_Added_dress);
+        Assert.True(FollowsWhenGrabbedAgain("miska1_1", "test", "RebbecaPegam"));
+        Play("wait 3");
         foreach (var dish in Dishes) Play($"drag {dish} mashineContaner");
         Play("wait 22", "drag sleepDress mashineContaner", "wait 1");
         Assert.True(Obj("sleepDress").transform.position == home);

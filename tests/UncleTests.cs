@@ -70,6 +70,8 @@ public class UncleTests : GameTest
         Assert.Equal(1, Count("[sound] ur_cogwheel_not_correct"));
         Assert.Equal(new[] { 0, 0, 0, 0, 0 }, Status_ADDED_Gears.Inst.mas_added);
         Assert.True(Obj("blueGears").activeSelf);
+        Play("wait 1");
+        Assert.True(FollowsWhenGrabbedAgain("blueGears", "indikator", "yellowGears"));
         Play("press Back", "wait 0.1");
         Assert.Equal("UncleRoom", Scene);
         Assert.False(Status_ADDED_Gears.Inst.status_Level);
