@@ -185,7 +185,8 @@ public class Sounds_Controller_Spokki2 : MonoBehaviour
         }
     }
     /// <summary>
-    /// Returns 0 when nothing is playing or no clip was loaded yet, so callers can pass the result straight to a wait.
+    /// Returns 0 when nothing is playing or no clip was loaded yet, so callers can pass the result
+    /// straight to a wait.
     /// </summary>
     public float Get_length_track()
     {
